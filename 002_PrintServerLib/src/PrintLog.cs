@@ -95,8 +95,8 @@ namespace PrintServerLib
                 // attributes. These are stripped so that only element markup is inserted.
                 node.InnerXml = System.Convert.ToString(hejsan).Replace("xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "").Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
 
-                // Add the node to exist file
-                doc.DocumentElement.AppendChild(node);
+                // Add the serialized record, not the node that wraps it, to exist file
+                doc.DocumentElement.AppendChild(node["PrintLog"]);
                 doc.Save(FILE_NAME);
 
                 return true;

@@ -23,12 +23,12 @@ namespace PrintServerLib.Printing
         public static extern long StartPagePrinter(IntPtr hPrinter);
       
         /// <summary>
-        /// The string is marshalled as ANSI, so buf counts bytes in the system code page, and
-        /// pcWritten receives the bytes actually written.
+        /// The data is passed as bytes in the system code page, embedded NULs included, so buf
+        /// counts bytes, and pcWritten receives the bytes actually written.
         /// </summary>
         [DllImport("winspool.drv", EntryPoint = "WritePrinter", CharSet = CharSet.Ansi,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long WritePrinter(IntPtr hPrinter, string data, int buf, ref int pcWritten);
+        public static extern long WritePrinter(IntPtr hPrinter, byte[] data, int buf, ref int pcWritten);
 
         [DllImport("winspool.drv", EntryPoint = "EndPagePrinter", CharSet = CharSet.Unicode,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]

@@ -73,9 +73,10 @@ namespace PrintServerLib.Printing
                 Line = "0.3";
                 PrintDirect.StartPagePrinter(hPrinter);
                 Line = "0.4";
-                // The string is marshalled by the interop declaration, so the byte count and
-                // encoding depend on how WritePrinter is declared; Data.Length counts characters.
-                PrintDirect.WritePrinter(hPrinter, Data, Data.Length, ref pcWritten);
+                // The text goes out in the system code page, the one it was built with, as the
+                // bytes themselves: a marshalled string would end at the first NUL (ESC ! 0).
+                byte[] bytes = System.Text.Encoding.Default.GetBytes(Data);
+                PrintDirect.WritePrinter(hPrinter, bytes, bytes.Length, ref pcWritten);
                 Line = "0.5";
             }
             catch (Exception eOpen)

@@ -1,0 +1,74 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using PrintServerLib;
+using PrintServerLib.Printing;
+using Xunit;
+
+namespace FenteDor.Tests
+{
+    public class PrintingTests
+    {
+        const string ESC = "\x1b";
+        static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
+
+        [Fact]
+        public void RawPrintOfATaggedReceiptGivesEscPosBytesInTheSpoolJob()
+        {
+            using (Spool spool = new Spool("Main", "Other"))
+            {
+                string receipt = "שלום\n<B>Total 12\n<BARCODE>123456</BARCODE>\n<CUT>";
+
+                Assert.True(RawPrint.RawPrintMain_OPOS(receipt, "receipt", 1), RawPrint.StrErr);
+
+                // Hebrew is reversed and moved to the DOS Hebrew code page (U+05D0 -> 0x80).
+                string expected = ESC + "!\0" + ESC + "3<"
+                    + ESC + "a\x01" + "\x8d\x85\x8c\x99" + "\n"
+                    + ESC + "a\x01" + ESC + "E\x01" + "Total 12 " + ESC + "E\0" + "\n"
+                    + ESC + "a\x01" + "\x1dh<\x1dw\x02\x1dkI\x08{B" + "123456" + "\x10" + "\n"
+                    + ESC + "a\x01" + new string('\n', 8) + ESC + "J\n" + ESC + "i" + "\n"
+                    + new string('\n', 5) + ESC + "J\n" + ESC + "i";
+                Assert.Equal(Latin1.GetBytes(expected), spool.Job("Main", 1));
+                Assert.False(Directory.EnumerateFiles(Path.Combine(spool.Folder, "Other")).Any());
+            }
+        }
+
+        [Fact]
+        public void OposPrintWritesEachCutPieceWithFxTagsAndBarcodes()
+        {
+            using (Spool spool = new Spool("Main", "Receipt"))
+            {
+                OPOS opos = new OPOS("Receipt");
+
+                opos.Print("<B>שלום\n<BARCODE>123</BARCODE><CUT><R>end<CUT>", true, "Receipt", 48, 0);
+
+                string cut = "\n" + ESC + "|4fP";
+                string spaces = new string(' ', 48);
+                string expected = ESC + "|bC" + new string(' ', 22) + "\x8d\x85\x8c\x99" + new string(' ', 22) + ESC + "|N\n"
+                    + spaces + ESC + "|N\n"
+                    + "[BARCODE 110] 123\n"
+                    + spaces + ESC + "|N\n" + cut
+                    + new string(' ', 44) + "end " + ESC + "|N\n" + cut;
+                Assert.Equal(expected, File.ReadAllText(Path.Combine(spool.Folder, "Receipt", "opos.txt"), Latin1));
+            }
+        }
+
+        [Fact]
+        public void PrintLogKeepsEveryRecord()
+        {
+            using (new Spool())
+            {
+                Assert.True(PrintLog.SetPrintLog("doc1.pdf", 7, 1001, 3, false, "Main"));
+                Assert.True(PrintLog.SetPrintLog("doc2.pdf", 8, 1002, 3, true, "Other"));
+
+                var log = PrintLog.LoadFromXML();
+
+                Assert.Equal(new[] { "doc1.pdf", "doc2.pdf" }, log.Select(l => l.DocURL));
+                Assert.Equal(new[] { 7, 8 }, log.Select(l => l.Mobile_PrintServer_Counter));
+                Assert.Equal(new[] { 1001L, 1002L }, log.Select(l => l.Doc));
+                Assert.Equal(new[] { false, true }, log.Select(l => l.SwError));
+                Assert.Equal(new[] { "Main", "Other" }, log.Select(l => l.PrinterNm));
+            }
+        }
+    }
+}
