@@ -16,7 +16,7 @@ namespace FenteDor
         {
             try
             {
-                GlobalVars.ConnURL = "https://mobile.printserver.example/Max2000MobileCE/PrintServer/";
+                PrintServerLib.GlobalVars.ConnURL = Properties.Settings.Default.ConnURL;
                 // Arguments are read before the mutex check, so "-i" can turn off the
                 // single-instance rule for this run.
                 readArguments(args);

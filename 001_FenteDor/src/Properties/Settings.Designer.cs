@@ -22,5 +22,14 @@ namespace FenteDor.Properties {
                 return ((string)(this["FenteDor_PrintServerWS_MainWs"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://mobile.printserver.example/Max2000MobileCE/PrintServer/")]
+        public string ConnURL {
+            get {
+                return ((string)(this["ConnURL"]));
+            }
+        }
     }
 }
