@@ -455,7 +455,9 @@ namespace FenteDor
                 cmbComp.ValueMember = "C";
                 cmbComp.DisplayMember = "FullNm";
                 // A separate list per row gives each combo its own position, so rows pick
-                // companies independently.
+                // companies independently. The combo is not on the form yet, so it gets its own
+                // BindingContext for the binding to fill it now (Mono fills it no later).
+                cmbComp.BindingContext = new BindingContext();
                 cmbComp.DataSource = companyList.ToList();
                 // Handlers read the row number from Tag. It is set before the handler is attached,
                 // and binding happens before that too, so binding fires no row handler here.
