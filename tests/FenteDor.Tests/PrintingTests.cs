@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using PrintServerLib;
 using PrintServerLib.Printing;
@@ -68,6 +69,22 @@ namespace FenteDor.Tests
                 Assert.Equal(new[] { 1001L, 1002L }, log.Select(l => l.Doc));
                 Assert.Equal(new[] { false, true }, log.Select(l => l.SwError));
                 Assert.Equal(new[] { "Main", "Other" }, log.Select(l => l.PrinterNm));
+            }
+        }
+
+        [Fact]
+        public void TheExamplePrintsATableOnTheDefaultPrinterAndAnOposDeviceAndLogsBoth()
+        {
+            using (Spool spool = new Spool("Office", "Receipt"))
+            {
+                File.WriteAllText("table.tsv", "item\tqty\nmilk\t2\n");
+                MethodInfo main = Assembly.Load("Example").GetType("PrintServerLib.Example.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+
+                Assert.Equal(0, main.Invoke(null, new object[] { new[] { "table.tsv", "Receipt" } }));
+
+                Assert.Contains("2                    milk", Latin1.GetString(spool.Job("Office", 1)));
+                Assert.Contains("2                    milk", File.ReadAllText(Path.Combine(spool.Folder, "Receipt", "opos.txt"), Latin1));
+                Assert.Equal(new[] { "Office", "Receipt" }, PrintLog.LoadFromXML().Select(l => l.PrinterNm));
             }
         }
     }
