@@ -49,6 +49,8 @@ namespace FenteDor.Tests
                 frmDefaultPrinter_HalfFree again = new frmDefaultPrinter_HalfFree();
                 Station.WithWindows(() => again.ShowDialog(), form =>
                 {
+                    if (form != again)
+                        return false;
                     restored = string.Join(" ", Enumerable.Range(1, 3).Select(row => string.Join(",",
                         Station.Find<ComboBox>(form, "cmbStore" + row).SelectedValue,
                         Station.Find<ComboBox>(form, "cmdPrintersList" + row).SelectedItem,
@@ -79,6 +81,8 @@ namespace FenteDor.Tests
 
             Station.WithWindows(() => choose.ShowDialog(), form =>
             {
+                if (form != choose)
+                    return false;
                 results[0] = string.Join(" ", list.CheckedItems.Cast<Worker>().Select(w => w.C));
                 list.SetItemChecked(0, true);
                 list.SetItemChecked(1, false);

@@ -69,12 +69,13 @@ namespace FenteDor.Tests
 
         /// <summary>
         /// Runs action, which must run a message loop (Application.Run, ShowDialog), and meanwhile
-        /// hands each visible window (message boxes and dialogs included) to handle until handle
-        /// returns true for it.
+        /// hands each window that it shows (message boxes and dialogs included) to handle until
+        /// handle returns true for it.
         /// </summary>
         public static void WithWindows(Action action, Func<Form, bool> handle)
         {
-            HashSet<Form> done = new HashSet<Form>();
+            // Windows already open are not the action's.
+            HashSet<Form> done = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
