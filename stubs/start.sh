@@ -17,10 +17,11 @@ export LC_ALL=he_IL.ISO-8859-8
 # The spool folder is the machine's printers: those of printers.txt, the first the default.
 export PRINTSPOOL=${PRINTSPOOL:-$bin/spool}
 if [ -z "$(find "$PRINTSPOOL" -mindepth 1 -maxdepth 1 -type d 2>/dev/null)" ]; then
+  printers=$(grep -v '^#' "$stubs/printers.txt")
   while read -r printer; do
     [ -n "$printer" ] && mkdir -p "$PRINTSPOOL/$printer"
-  done < "$stubs/printers.txt"
-  head -n 1 "$stubs/printers.txt" > "$PRINTSPOOL/default"
+  done <<< "$printers"
+  head -n 1 <<< "$printers" > "$PRINTSPOOL/default"
 fi
 
 # Mono's registry lists the spool's printers and the default, where RegistryPrinter reads them.
