@@ -9,6 +9,7 @@
 // The queue lives in memory: DelMobile_PrintServer removes a document until the next start, and
 // SendError sets the error on the document last handed to that station, which leaves the queue.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -179,7 +180,7 @@ namespace PrintServer
         }
 
         /// <summary>A list for a combo box: a blank C=0 entry ("none"), then the items.</summary>
-        private static XElement[] List(string type, System.Collections.Generic.IEnumerable<XElement> items)
+        private static XElement[] List(string type, IEnumerable<XElement> items)
         {
             return new[] { new XElement(Tempuri + type, new XElement(Tempuri + "C", 0), new XElement(Tempuri + "FullNm", "")) }
                 .Concat((items ?? Enumerable.Empty<XElement>()).Select(i => Item(type, i))).ToArray();
