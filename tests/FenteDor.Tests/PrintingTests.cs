@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using PrintServerLib;
 using PrintServerLib.Printing;
 using Xunit;
@@ -31,6 +32,20 @@ namespace FenteDor.Tests
                     + new string('\n', 5) + ESC + "J\n" + ESC + "i";
                 Assert.Equal(Latin1.GetBytes(expected), spool.Job("Main", 1));
                 Assert.False(Directory.EnumerateFiles(Path.Combine(spool.Folder, "Other")).Any());
+            }
+        }
+
+        [Fact]
+        public void RawPrintOfALineThatStartsWithLessThanAndHasNoTagEndPrintsItAsText()
+        {
+            using (Spool spool = new Spool("Main"))
+            {
+                Task<bool> print = Task.Run(() => RawPrint.RawPrintMain_OPOS("<C>Weights\n<10 kg per box\n<CUT>", "weights", 1));
+
+                Assert.True(print.Wait(10000), "the job did not return");
+                Assert.True(print.Result, RawPrint.StrErr);
+                // Printed as text, reshaped right to left as every line is.
+                Assert.Contains(ESC + "a\x01" + "kg per box <10" + "\n", Latin1.GetString(spool.Job("Main", 1)));
             }
         }
 

@@ -181,10 +181,9 @@ namespace PrintServerLib.Printing
                     string StrFFFn="";
                     Line = "5." + i;
                     // Only tags at the very start of a line are taken as commands; a "<" later in
-                    // the line is printed as text. A line that starts with "<" but has no ">"
-                    // gives a Substring length of zero, nothing is removed, and the loop never
-                    // ends.
-                    while (lstData[i].IndexOf("<") == 0)
+                    // the line is printed as text, and so is a line that starts with "<" but
+                    // holds no ">".
+                    while (lstData[i].IndexOf("<") == 0 && lstData[i].Contains(">"))
                     {
                         string strF = lstData[i].Substring(0, lstData[i].IndexOf(">") + 1);
                         Functions += strF;
