@@ -34,6 +34,7 @@ namespace PrintServerLib.Example
             opos.Print(table, true, args[1], RawPrint.PrinterWidth, 0);
             PrintLog.SetPrintLog(args[0], 2, 0, 0, !enabled, args[1]);
             Console.WriteLine("OPOS on " + args[1] + ": " + (enabled ? "printed" : "the device did not open"));
+            Console.WriteLine("Connected to a network: " + (GenericFunctions.IsConnectedToInternet() ? "yes" : "no"));
             return printed && enabled ? 0 : 2;
         }
     }
