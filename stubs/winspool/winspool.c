@@ -44,7 +44,7 @@ static void utf16_to_utf8(const uint16_t *w, char *out, size_t n)
     out[o] = 0;
 }
 
-int64_t OpenPrinterW(const uint16_t *pPrinterName, printer_t **phPrinter, int pDefault)
+int OpenPrinterW(const uint16_t *pPrinterName, printer_t **phPrinter, int pDefault)
 {
     char name[1024] = "";
     struct stat st;
@@ -75,7 +75,7 @@ int64_t OpenPrinterW(const uint16_t *pPrinterName, printer_t **phPrinter, int pD
     return 1;
 }
 
-int64_t StartDocPrinterW(printer_t *hPrinter, int Level, void *pDocInfo)
+int StartDocPrinterW(printer_t *hPrinter, int Level, void *pDocInfo)
 {
     char file[4200];
     struct stat st;
@@ -92,12 +92,12 @@ int64_t StartDocPrinterW(printer_t *hPrinter, int Level, void *pDocInfo)
     return hPrinter->job != NULL;
 }
 
-int64_t StartPagePrinter(printer_t *hPrinter)
+int StartPagePrinter(printer_t *hPrinter)
 {
     return hPrinter && hPrinter->job;
 }
 
-int64_t WritePrinter(printer_t *hPrinter, const unsigned char *data, int buf, int *pcWritten)
+int WritePrinter(printer_t *hPrinter, const unsigned char *data, int buf, int *pcWritten)
 {
     *pcWritten = 0;
     if (!hPrinter || !hPrinter->job)
@@ -106,12 +106,12 @@ int64_t WritePrinter(printer_t *hPrinter, const unsigned char *data, int buf, in
     return *pcWritten == buf;
 }
 
-int64_t EndPagePrinter(printer_t *hPrinter)
+int EndPagePrinter(printer_t *hPrinter)
 {
     return hPrinter && hPrinter->job;
 }
 
-int64_t EndDocPrinter(printer_t *hPrinter)
+int EndDocPrinter(printer_t *hPrinter)
 {
     if (!hPrinter || !hPrinter->job)
         return 0;
@@ -120,7 +120,7 @@ int64_t EndDocPrinter(printer_t *hPrinter)
     return 1;
 }
 
-int64_t ClosePrinter(printer_t *hPrinter)
+int ClosePrinter(printer_t *hPrinter)
 {
     if (!hPrinter)
         return 0;

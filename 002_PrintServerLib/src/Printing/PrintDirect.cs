@@ -12,15 +12,15 @@ namespace PrintServerLib.Printing
     {
         [DllImport("winspool.drv", EntryPoint = "OpenPrinter", CharSet = CharSet.Unicode,
             CallingConvention = CallingConvention.StdCall)]
-        public static extern long OpenPrinter(string pPrinterName, ref IntPtr phPrinter, int pDefault);
+        public static extern int OpenPrinter(string pPrinterName, ref IntPtr phPrinter, int pDefault);
 
         [DllImport("winspool.drv", EntryPoint = "StartDocPrinter", CharSet = CharSet.Unicode,
             CallingConvention = CallingConvention.StdCall)]
-        public static extern long StartDocPrinter(IntPtr hPrinter, int Level, ref DOCINFO pDocInfo);
+        public static extern int StartDocPrinter(IntPtr hPrinter, int Level, ref DOCINFO pDocInfo);
 
         [DllImport("winspool.drv", EntryPoint = "StartPagePrinter", CharSet = CharSet.Unicode,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long StartPagePrinter(IntPtr hPrinter);
+        public static extern int StartPagePrinter(IntPtr hPrinter);
       
         /// <summary>
         /// The data is passed as bytes in the system code page, embedded NULs included, so buf
@@ -28,18 +28,18 @@ namespace PrintServerLib.Printing
         /// </summary>
         [DllImport("winspool.drv", EntryPoint = "WritePrinter", CharSet = CharSet.Ansi,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long WritePrinter(IntPtr hPrinter, byte[] data, int buf, ref int pcWritten);
+        public static extern int WritePrinter(IntPtr hPrinter, byte[] data, int buf, ref int pcWritten);
 
         [DllImport("winspool.drv", EntryPoint = "EndPagePrinter", CharSet = CharSet.Unicode,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long EndPagePrinter(IntPtr hPrinter);
+        public static extern int EndPagePrinter(IntPtr hPrinter);
 
         [DllImport("winspool.drv", EntryPoint = "EndDocPrinter", CharSet = CharSet.Unicode,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long EndDocPrinter(IntPtr hPrinter);
+        public static extern int EndDocPrinter(IntPtr hPrinter);
 
         [DllImport("winspool.drv", EntryPoint = "ClosePrinter", CharSet = CharSet.Unicode,
             ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
-        public static extern long ClosePrinter(IntPtr hPrinter);
+        public static extern int ClosePrinter(IntPtr hPrinter);
     }
 }
