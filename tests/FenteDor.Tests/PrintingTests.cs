@@ -50,6 +50,27 @@ namespace FenteDor.Tests
         }
 
         [Fact]
+        public void TheWeightTagSendsItsWidthByteInTheSystemCodePage()
+        {
+            using (Spool spool = new Spool("Main"))
+            {
+                Assert.True(RawPrint.RawPrintMain_OPOS("<MISHKAL>12.5 kg\n<CUT>", "weight", 1), RawPrint.StrErr);
+
+                Assert.Contains("\x1dW\x90\x01" + ESC + "a\x01", Latin1.GetString(spool.Job("Main", 1)));
+            }
+        }
+
+        [Fact]
+        public void APrintWithoutADefaultPrinterFails()
+        {
+            using (new Spool())
+            {
+                Assert.False(RawPrint.RawPrintMain_OPOS("<B>Total 12\n<CUT>", "receipt", 1));
+                Assert.Contains("OpenPrinter failed", RawPrint.StrErr);
+            }
+        }
+
+        [Fact]
         public void OposPrintWritesEachCutPieceWithFxTagsAndBarcodes()
         {
             using (Spool spool = new Spool("Main", "Receipt"))

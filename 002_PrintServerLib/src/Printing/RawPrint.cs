@@ -67,9 +67,16 @@ namespace PrintServerLib.Printing
                 // A new PrinterSettings holds the default printer's name.
                 System.Drawing.Printing.PrinterSettings PsSettings = new System.Drawing.Printing.PrinterSettings();
                 Line = "0.1";
-                PrintDirect.OpenPrinter(PsSettings.PrinterName, ref hPrinter, 0);
+                // A printer that does not open, or a job that does not start, is an error like any
+                // other below, so nothing is reported printed.
+                if (PrintDirect.OpenPrinter(PsSettings.PrinterName, ref hPrinter, 0) == 0)
+                    throw new Exception("OpenPrinter failed");
                 Line = "0.2";
-                PrintDirect.StartDocPrinter(hPrinter, 1, ref DocInfo);
+                if (PrintDirect.StartDocPrinter(hPrinter, 1, ref DocInfo) == 0)
+                {
+                    PrintDirect.ClosePrinter(hPrinter);
+                    throw new Exception("StartDocPrinter failed");
+                }
                 Line = "0.3";
                 PrintDirect.StartPagePrinter(hPrinter);
                 Line = "0.4";
@@ -158,7 +165,8 @@ namespace PrintServerLib.Printing
                 string StrLine0 = System.Text.Encoding.ASCII.GetString(Line0);
 
                 byte[] fixRTLPrint = new byte[] { 27, 255, 0x1d, 0x57, (byte)0x90, 01, 27, 0x61, 1 };
-                string StrfixRTLPrint = System.Text.Encoding.ASCII.GetString(fixRTLPrint);
+                // Bytes above 127 go through the system code page, as the whole job does.
+                string StrfixRTLPrint = System.Text.Encoding.Default.GetString(fixRTLPrint);
                 // This tag is replaced before the text is split into lines, so it can appear
                 // anywhere in a line, not only at its start.
                 Data = Data.Replace("<MISHKAL>", StrfixRTLPrint);
@@ -231,7 +239,7 @@ namespace PrintServerLib.Printing
                             // The Code128 data is preceded by a length byte and the two characters
                             // "{B" selecting code set B, so the count is the text length plus two.
                             // A line of 254 characters or more overflows the byte cast and wraps.
-                            Functions += System.Text.Encoding.ASCII.GetString(new byte[] { (byte)(lstData[i].Length+2), 123, 66 });
+                            Functions += System.Text.Encoding.Default.GetString(new byte[] { (byte)(lstData[i].Length+2), 123, 66 });
                         }
                         Line = "9." + i;
                         if (Functions.Contains("<EANBARCODE>"))
