@@ -71,6 +71,14 @@ namespace FenteDor.Tests
         }
 
         [Fact]
+        public void ATableRowWithFewerCellsThanColumnsKeepsTheTableWidth()
+        {
+            string table = PrintBuilder.BuildTblStr("item\tqty\tprice\nnote\t8.50\n", 3, new[] { 10, 10, 10 }, false);
+
+            Assert.Equal(new[] { "item      qty       price     ", "note      8.50                " }, table.TrimEnd('\n').Split('\n'));
+        }
+
+        [Fact]
         public void OposPrintWritesEachCutPieceWithFxTagsAndBarcodes()
         {
             using (Spool spool = new Spool("Main", "Receipt"))

@@ -181,16 +181,17 @@ namespace PrintServerLib.Printing
                     {
                         int colWidth = 0;
                         // too many cells in one row
-                        if (colWidths.Length < j)
+                        if (j < colWidths.Length)
                             colWidth = colWidths[j];
                         else tst = "--ERR22--";
                         // one width for each cell
                         if (cells.Length == colWidths.Length)
                             colWidth = colWidths[j];
-                        // fewer cells than widths - merge with the next column's width
+                        // fewer cells than widths - the last cell merges with the next column's
+                        // width, and no width is counted twice
                         if (cells.Length < colWidths.Length)
                         {
-                            if (j < colWidths.Length - 1)
+                            if (j == cells.Length - 1)
                             {
                                 colWidth = colWidths[j] + colWidths[j + 1];
                             }
