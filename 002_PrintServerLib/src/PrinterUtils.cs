@@ -10,8 +10,7 @@ namespace PrintServerLib
     {
 
         /// <summary>
-        /// Shared across callers. getPrinterList appends without clearing, so each call adds every
-        /// printer again.
+        /// Shared across callers. getPrinterList refills it with the installed printers.
         /// </summary>
         public static List<object> _printers = new List<object>();
 
@@ -22,6 +21,7 @@ namespace PrintServerLib
             ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
             ManagementObjectCollection MOC = MOS.Get();
 
+            _printers.Clear();
             foreach (ManagementObject moc in MOC)
             {
                 _printers.Add(moc);
@@ -91,10 +91,9 @@ namespace PrintServerLib
                 return false;
             try
             {
-                // Invokes the SetDefaultPrinter method of Win32_Printer. Any WMI failure returns
-                // false.
-                PrinterName.InvokeMethod("SetDefaultPrinter", new object[] { PrinterName["name"].ToString() });
-                return true;
+                // Invokes the SetDefaultPrinter method of Win32_Printer. Any WMI failure, or a
+                // nonzero return code, returns false.
+                return Convert.ToUInt32(PrinterName.InvokeMethod("SetDefaultPrinter", new object[] { PrinterName["name"].ToString() })) == 0;
             }
             catch
             {

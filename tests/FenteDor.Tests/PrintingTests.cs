@@ -79,6 +79,18 @@ namespace FenteDor.Tests
         }
 
         [Fact]
+        public void ThePrinterListHoldsEachPrinterOnce()
+        {
+            using (new Spool("Main", "Other"))
+            {
+                PrinterUtils.getPrinterList();
+
+                Assert.Equal(2, PrinterUtils.getPrinterList().Count);
+                Assert.Equal(new[] { "Main", "Other" }, PrinterUtils.getPrinters());
+            }
+        }
+
+        [Fact]
         public void OposPrintWritesEachCutPieceWithFxTagsAndBarcodes()
         {
             using (Spool spool = new Spool("Main", "Receipt"))
