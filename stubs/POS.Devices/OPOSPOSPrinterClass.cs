@@ -73,6 +73,15 @@ namespace POS.Devices
             deviceEnabled = false;
         }
 
+        /// <summary>Releases the device if it is claimed, and closes it.</summary>
+        public void Close()
+        {
+            ReleaseDevice();
+            device = null;
+            State = OPOS_S_CLOSED;
+            ResultCode = OPOS_SUCCESS;
+        }
+
         public void RotatePrint(int Station, int Rotation)
         {
             ResultCode = deviceEnabled ? OPOS_SUCCESS : OPOS_E_DISABLED;

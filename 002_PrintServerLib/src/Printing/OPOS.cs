@@ -8,7 +8,7 @@ namespace PrintServerLib.Printing
 {
     /// <summary>
     /// Wraps one OPOS receipt printer. Printer is static and shared by every instance, and each
-    /// constructor replaces it.
+    /// constructor closes the device it holds and replaces it.
     /// </summary>
     public class OPOS
     {
@@ -24,6 +24,8 @@ namespace PrintServerLib.Printing
         {
             PrimaryPrinterOPOS_LDN = _PrimaryPrinterOPOS_LDN;
 
+            if (Printer != null)
+                Printer.Close();
             Printer = new OPOSPOSPrinterClass();
             // open and initiolaize the printer			
             initPrinter();
@@ -100,7 +102,11 @@ namespace PrintServerLib.Printing
 
         }
 
+        /// <summary>
+        /// Reprints of a failed piece in a row, at most MAX_RETRIES; cleared when a print ends.
+        /// </summary>
         public static int retries = 0;
+        const int MAX_RETRIES = 3;
 
         /// <summary>
         /// Makes sure the device is claimed and enabled, then prints each "&lt;CUT&gt;"-separated
@@ -111,7 +117,6 @@ namespace PrintServerLib.Printing
         {
             try
             {
-                retries = 0;
                 // printer onjct to work with
                 if (!Printer.DeviceEnabled || !Printer.Claimed)
                 {
@@ -151,6 +156,7 @@ namespace PrintServerLib.Printing
             }
             finally
             {
+                retries = 0;
                 CheckRelease(Printer, "Primary");
             }
         }
@@ -280,7 +286,7 @@ namespace PrintServerLib.Printing
                 if (Printer.ResultCode != OPOS_SUCCESS)
                 {
                     // Releases and reclaims the device, then prints the whole piece again from the
-                    // start through Print.
+                    // start through Print, up to MAX_RETRIES times.
                     if (Printer.ResultCode == OPOS_E_NOTCLAIMED
                         || Printer.ResultCode == OPOS_E_ILLEGAL)
                     {
@@ -293,11 +299,12 @@ namespace PrintServerLib.Printing
                         catch
                         { }
                         Printer.ClaimDevice(500);
-                        Print(str, _SetFX, LDN, PrinterWidth, CharSet);
+                        if (retries++ < MAX_RETRIES)
+                            Print(str, _SetFX, LDN, PrinterWidth, CharSet);
                     }
                     // if it's not permanent problem, try to handle temporary error
                     bool retry = OPOSError(Printer);
-                    if (retry)
+                    if (retry && retries++ < MAX_RETRIES)
                         Print(str, _SetFX, LDN, PrinterWidth, CharSet);
                     else
                         return;
@@ -457,7 +464,7 @@ namespace PrintServerLib.Printing
             if (str.Length > LineWidth)
                 str = str.Substring(0, LineWidth);
             string strFormat = "                                                 ";
-            string ret = strFormat.Substring(0, (LineWidth - str.Length) / 2) + str + strFormat.Substring(0, (LineWidth - str.Length) / 2) + strFormat.Substring(0, str.Length % 2);
+            string ret = strFormat.Substring(0, (LineWidth - str.Length) / 2) + str + strFormat.Substring(0, (LineWidth - str.Length) / 2) + strFormat.Substring(0, (LineWidth - str.Length) % 2);
             return ret;
         }
 
