@@ -79,8 +79,7 @@ namespace PrintServerLib
                 {
                     List<PrintLog> ls = new List<PrintLog>();
                     ls.Add(obj);
-                    SaveToXML(ls);
-                    return true;
+                    return SaveToXML(ls);
                 }
 
                 XmlDocument doc = new XmlDocument();
@@ -116,11 +115,14 @@ namespace PrintServerLib
             {
 
                 XmlSerializer deserializer = new XmlSerializer(typeof(List<PrintLog>));
-                TextReader textReader = new StreamReader(FILE_NAME);
-                List<PrintLog> Prefs;
-                Prefs = (List<PrintLog>)deserializer.Deserialize(textReader);
-                textReader.Close();
-                return Prefs;
+                // The file is closed whether or not it reads.
+                using (TextReader textReader = new StreamReader(FILE_NAME))
+                {
+                    List<PrintLog> Prefs;
+                    Prefs = (List<PrintLog>)deserializer.Deserialize(textReader);
+                    textReader.Close();
+                    return Prefs;
+                }
             }
             catch
             {
