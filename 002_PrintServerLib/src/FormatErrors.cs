@@ -49,9 +49,9 @@ namespace PrintServerLib
             {
                 msgToBringBack += "Message: " + ex.Message + "\r\n";
             }
-            if (ex.Data.ToString() != string.Empty)
+            if (DataText(ex) != string.Empty)
             {
-                msgToBringBack += "Data: " + ex.Data.ToString() + "\r\n";
+                msgToBringBack += "Data: " + DataText(ex) + "\r\n";
             }
             if (ex.HelpLink != string.Empty)
             {
@@ -73,6 +73,14 @@ namespace PrintServerLib
             return msgToBringBack;
         }
 
+        /// <summary>
+        /// The exception's Data entries as "key=value" pairs, or an empty string when it has none.
+        /// </summary>
+        private static string DataText(Exception ex)
+        {
+            return string.Join(", ", ex.Data.Keys.Cast<object>().Select(key => key + "=" + ex.Data[key]));
+        }
+
         private static void ShowMessage(Exception ex)
         { 
             string msgToBringBack="";
@@ -80,9 +88,9 @@ namespace PrintServerLib
             { 
                msgToBringBack += "Message: " + ex.Message +"\r\n";
             }
-            if (ex.Data.ToString() != string.Empty)
+            if (DataText(ex) != string.Empty)
             { 
-                msgToBringBack += "Data: " + ex.Data.ToString() + "\r\n";
+                msgToBringBack += "Data: " + DataText(ex) + "\r\n";
             }
             if (ex.HelpLink != string.Empty)
             { 
@@ -111,7 +119,7 @@ namespace PrintServerLib
             getFile();
 
             string msg = ex.Message;
-            string data = ex.Data.ToString();
+            string data = DataText(ex);
             string help = ex.HelpLink;
             string source = ex.Source;
             string target = ex.TargetSite.ToString();
@@ -197,13 +205,14 @@ namespace PrintServerLib
                     string[] arr = str.Split('#');
 
                     // The empty piece before the first frame, and frames without file information,
-                    // have only one field and are skipped.
+                    // have only one field and are skipped. A frame with a file but no line number
+                    // gets an empty line.
                     if (arr.Length < 2)
                         continue;
 
                     string at = arr[0];
                     string FilePath = arr[1];
-                    string line = arr[2].Trim();
+                    string line = arr.Length > 2 ? arr[2].Trim() : string.Empty;
 
                     XmlNode errNode = _doc.CreateElement("part");
                     XmlAttribute atrAt = _doc.CreateAttribute("at");
