@@ -52,6 +52,8 @@ namespace PrintServerLib
                     log.Error("Exception in ClientMACAddressList", ex);
                 }
             }
+            MOC.Dispose();
+            MOS.Dispose();
         }
 
         public int getLength()
