@@ -18,13 +18,14 @@ namespace PrintServerLib
 
         /// <summary>
         /// Expects alternating name^mac pairs. The loop takes two items per row, so
-        /// "Intel^00-11-22-33-44-55" gives one row.
+        /// "Intel^00-11-22-33-44-55" gives one row; an empty string or a part without its pair
+        /// gives no row.
         /// </summary>
         private void fillGridData()
         {
             string[] adapters = _adapters.Split('^');
 
-            for (int i = 0; i < adapters.Length; i++)
+            for (int i = 0; i + 1 < adapters.Length; i++)
             {
                 DataGridViewRow row = new DataGridViewRow();
                 DataGridViewCell cell = new DataGridViewTextBoxCell();

@@ -165,6 +165,8 @@ namespace FenteDor.Tests
                 });
 
                 Assert.IsType<frmNetworkConn>(opened);
+                // A PC without a network card's address has no rows.
+                Assert.Empty(Station.Find<DataGridView>(new frmNetworkConn(""), "dataGridView1").Rows);
             }
         }
 
