@@ -46,8 +46,8 @@ namespace PrintServerLib
         }
 
         /// <summary>
-        /// Sends the MAC address and login code as query parameters. Every row with msg="OK" adds
-        /// one GVars entry to GlobalVars_L.
+        /// Sends the MAC address and login code as query parameters. GlobalVars_L then holds one
+        /// GVars entry per row with msg="OK".
         /// </summary>
         public static GlobalVars.LoginStatus TryLogIn(string mac, string LoginKod)
         {
@@ -65,6 +65,7 @@ namespace PrintServerLib
                 responseDoc.InnerXml = response;
                 XmlNodeList rows = responseDoc.SelectNodes("root/row");
 
+                GlobalVars.GlobalVars_L.Clear();
                 foreach (XmlNode xnode in rows)
                 {
                     if (xnode.Attributes.GetNamedItem("msg").Value == "OK")
@@ -83,8 +84,6 @@ namespace PrintServerLib
                         GlobalVars.GlobalVars_L.Add(gVar);
                     }
                 }
-                // GlobalVars_L is not cleared here, so entries from an earlier call also make this
-                // return LoginOk.
                 if (GlobalVars.GlobalVars_L.Count > 0)
                     return GlobalVars.LoginStatus.LoginOk;
                 else return GlobalVars.LoginStatus.LoginFailed;

@@ -90,6 +90,8 @@ namespace FenteDor.Tests
             using (Station station = new Station("Office"))
             {
                 ResetStation(loginKod);
+                // An earlier login of this PC counts for nothing now.
+                GenericFunctions.TryLogIn(Station.Mac, "1742");
                 if (!serverUp)
                     station.Server.Stop();
                 List<string> cards = new List<string>();
@@ -165,6 +167,8 @@ namespace FenteDor.Tests
                 });
 
                 Assert.IsType<frmNetworkConn>(opened);
+                // A PC without a network card's address has no rows.
+                Assert.Empty(Station.Find<DataGridView>(new frmNetworkConn(""), "dataGridView1").Rows);
                 // A PC without a network card's address has no rows.
                 Assert.Empty(Station.Find<DataGridView>(new frmNetworkConn(""), "dataGridView1").Rows);
             }
