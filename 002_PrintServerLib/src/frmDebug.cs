@@ -35,25 +35,34 @@ namespace PrintServerLib
 
         /// <summary>
         /// Can be called from worker threads, because every control access is marshalled through
-        /// Invoke when required.
+        /// Invoke when required. A call that reaches the window after it closed is dropped.
         /// </summary>
         public void addLogText(string txt)
         {
-            formatLine(txt);
-            if (rtb.InvokeRequired)
+            try
             {
-                this.Invoke((MethodInvoker)delegate
+                formatLine(txt);
+                if (rtb.InvokeRequired)
                 {
-                    // Moving the caret to the end and scrolling to it keeps the newest line in
-                    // view.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        // Moving the caret to the end and scrolling to it keeps the newest line in
+                        // view.
+                        rtb.SelectionStart = rtb.Text.Length + 1;
+                        rtb.ScrollToCaret();
+                    });
+                }
+                else
+                {
                     rtb.SelectionStart = rtb.Text.Length + 1;
                     rtb.ScrollToCaret();
-                });
+                }
             }
-            else
+            catch (ObjectDisposedException)
             {
-                rtb.SelectionStart = rtb.Text.Length + 1;
-                rtb.ScrollToCaret();
+            }
+            catch (InvalidOperationException)
+            {
             }
         }
 
@@ -95,7 +104,7 @@ namespace PrintServerLib
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
-                            rtb.SelectionBackColor = Color.Red;
+                            rtb.SelectionColor = Color.Red;
                         });
                         this.Invoke((MethodInvoker)delegate
                         {

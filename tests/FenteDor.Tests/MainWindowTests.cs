@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Management;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using FenteDor.Classes;
 using FenteDor.PrintServerWS;
@@ -143,6 +144,8 @@ namespace FenteDor.Tests
                 frmDebug debug = frmDebug.Instance;
                 string shown = debug.Controls.OfType<RichTextBox>().Single().Text;
                 debug.Close();
+                // A worker thread that took the window before it closed logs to it after.
+                Task.Run(() => debug.addLogText("late")).Wait();
                 PrintServerLib.GlobalVars.SwWriteBebug = false;
 
                 Assert.Contains("login " + Station.Mac + ": LoginOk", shown);
@@ -167,8 +170,6 @@ namespace FenteDor.Tests
                 });
 
                 Assert.IsType<frmNetworkConn>(opened);
-                // A PC without a network card's address has no rows.
-                Assert.Empty(Station.Find<DataGridView>(new frmNetworkConn(""), "dataGridView1").Rows);
                 // A PC without a network card's address has no rows.
                 Assert.Empty(Station.Find<DataGridView>(new frmNetworkConn(""), "dataGridView1").Rows);
             }
