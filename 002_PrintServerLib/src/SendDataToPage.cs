@@ -112,8 +112,8 @@ namespace PrintServerLib
             str = str.Replace("%20", Convert.ToString(' '));
             //%21 -> !
             str = str.Replace("%21", "!");
-            //%22 -> '
-            str = str.Replace("%22", "'");
+            //%22 -> "
+            str = str.Replace("%22", "\"");
             //%23 -> #
             str = str.Replace("%23", "#");
             //%24 -> $
@@ -229,7 +229,7 @@ namespace PrintServerLib
             //%FA -> ת
             str = str.Replace("%FA", Convert.ToString(char.ConvertFromUtf32(1514)));
 
-            str = str.Replace("%OD", "");
+            str = str.Replace("%0D", "");
 
             return str;
         }
@@ -268,6 +268,8 @@ namespace PrintServerLib
             StringBuilder result = new StringBuilder();
             // Create a block for storing bytes we read. 
             byte[] byteData = new byte[1024];
+            // Closed at the end, so its connection goes back to the pool.
+            HttpWebResponse webResponse = null;
 
             try
             {
@@ -297,7 +299,7 @@ namespace PrintServerLib
 
                 // Web server's response
                 int intRead = 0;
-                HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+                webResponse = (HttpWebResponse)webRequest.GetResponse();
                 // Each 1024-byte chunk is decoded as ASCII. This is safe across chunk boundaries,
                 // but any byte above 127 becomes '?'.
                 Stream responseStream = webResponse.GetResponseStream();
@@ -324,6 +326,11 @@ namespace PrintServerLib
             {
                 // No exception detail is kept; the caller sees only false and the partial text.
                 bolRetVal = false;
+            }
+            finally
+            {
+                if (webResponse != null)
+                    webResponse.Close();
             }
 
             ResponseData = result.ToString();

@@ -16,5 +16,19 @@ namespace FenteDor.Tests
 
             Assert.Equal(available, GenericFunctions.IsConnectedToInternet());
         }
+
+        [Fact]
+        public void EveryPostToAPageGetsItsReply()
+        {
+            using (new Station())
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    string reply;
+                    Assert.True(SendDataToPage.GetPage(PrintServerLib.GlobalVars.ConnURL + "LoginMac_N.asp", "Mac=" + Station.Mac + "&LoginLk=1742", out reply), "post " + i);
+                    Assert.Contains("msg=\"OK\"", reply);
+                }
+            }
+        }
     }
 }
