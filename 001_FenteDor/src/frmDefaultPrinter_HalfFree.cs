@@ -460,7 +460,8 @@ namespace FenteDor
                 cmbComp.BindingContext = new BindingContext();
                 cmbComp.DataSource = companyList.ToList();
                 // Handlers read the row number from Tag. It is set before the handler is attached,
-                // and binding happens before that too, so binding fires no row handler here.
+                // and binding happens before that too, so binding fires no row handler here; the
+                // handler runs for the row's first company once its combos are on the form.
                 cmbComp.Tag = printerCounter;
                 cmbComp.SelectedValueChanged += cmbComp_Click;
                 this.splitContainer1.Panel1.Controls.Add(cmbComp);
@@ -494,6 +495,8 @@ namespace FenteDor
                 cmbSnif.SelectedValueChanged += cmbStoreOrSnif_Click;
                 cmbSnif.Enabled = false;
                 this.splitContainer1.Panel1.Controls.Add(cmbSnif);
+                // As binding does for row 1: the lists of the company the row starts on.
+                cmbComp_Click(cmbComp, EventArgs.Empty);
             }
             // Row 1's narrow-paper box starts from the global flag. Load overrides it when the
             // saved configuration has a row 1.
@@ -541,7 +544,8 @@ namespace FenteDor
                         cntrol = splitContainer1.Panel1.Controls["BT_workerList" + printer.depIndex];
                         if (cntrol != null)
                         {
-                            ((Button)cntrol).Tag = printer.workerList;
+                            // A row saved without a worker list has none.
+                            ((Button)cntrol).Tag = printer.workerList ?? "";
                             ((Button)cntrol).Enabled = true;
                             // An empty list or a lone "," counts as no workers chosen, so the
                             // button stays grey. Any other value turns it yellow.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using FenteDor.Classes;
@@ -68,6 +69,33 @@ namespace FenteDor.Tests
                 }, saved);
                 Assert.Equal(2, GlobalVars.config_Prm.printers.Count);
                 Assert.StartsWith("1,Wide,False,,11,12, 2,Narrow,True,,", restored);
+            }
+        }
+
+        [Fact]
+        public void ARowSavedWithoutAWorkerListIsSavedAgainByOk()
+        {
+            using (new Station("Office", "Wide"))
+            {
+                MainWindowTests.ResetStation("1742");
+                PrintServerLib.GenericFunctions.TryLogIn(Station.Mac, "1742");
+                GlobalVars.config_Prm.printers = new List<PrintDepartment> { new PrintDepartment { depIndex = 1, Company = 1, SnifCompany = 1, StoreCompany = 1, printerName = "Wide" } };
+                frmDefaultPrinter_HalfFree screen = new frmDefaultPrinter_HalfFree();
+
+                Station.WithWindows(() => screen.ShowDialog(), form =>
+                {
+                    if (form == screen)
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try { Station.Find<Button>(form, "btnSave").PerformClick(); }
+                            finally { form.Close(); }
+                        }));
+                    else
+                        form.Close();
+                    return true;
+                });
+
+                Assert.Equal(new[] { "Wide:" }, config.LoadFromXML().printers.Select(p => p.printerName + ":" + p.workerList));
             }
         }
 
