@@ -20,6 +20,10 @@ namespace PrintServerLib
         /// </summary>
         private static string _errFileName = "errLog_" +
             System.IO.Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase) + ".xml";
+        /// <summary>
+        /// The error file in the assembly's folder, set by getFile; WriteToFile saves there.
+        /// </summary>
+        private static string _errFilePath = null;
         private static XmlDocument _doc = null;
         private static bool _outPutToFile = true;
         /// <summary>
@@ -182,7 +186,7 @@ namespace PrintServerLib
             }
 
             root.AppendChild(errNode);
-            _doc.Save(_errFileName);
+            _doc.Save(_errFilePath);
         }
 
 
@@ -234,8 +238,9 @@ namespace PrintServerLib
             bool isLoaded = false;
             string str = Assembly.GetExecutingAssembly().CodeBase;
             str = str.Replace(Path.GetFileName(str),"");
-            str = str.Replace(@"file:///","");
+            str = new Uri(str).LocalPath;
             str +=  _errFileName;
+            _errFilePath = str;
             // An existing file is reused only when _alwaysNewFile is false. A file that fails to
             // parse falls through to a fresh document.
             if (File.Exists(str) && (!_alwaysNewFile))
