@@ -111,7 +111,7 @@ namespace PrintServerLib
         /// </summary>
         public static ManagementObject[] getPrinterObjectsArray(string[] PrinterNames)
         {
-            List<ManagementObject> PrinterPrinterNames_new = new List<ManagementObject>();
+            List<ManagementObject> foundPrinters = new List<ManagementObject>();
             try
             {
                 if (PrinterNames.Length == 0)
@@ -129,14 +129,14 @@ namespace PrintServerLib
                     {
                         if (moc["name"].ToString() == pr)
                         {
-                            PrinterPrinterNames_new.Add(moc);
+                            foundPrinters.Add(moc);
                         }
                     }
                 }
-                if (PrinterPrinterNames_new.Count == 0)
+                if (foundPrinters.Count == 0)
                     return null;
 
-                return PrinterPrinterNames_new.ToArray();
+                return foundPrinters.ToArray();
 
             }
             catch (Exception)

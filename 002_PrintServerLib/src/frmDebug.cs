@@ -76,9 +76,9 @@ namespace PrintServerLib
             string tmp = line;
 
             Regex regx = new Regex("#");
-            string[] chars = regx.Split(line);
+            string[] pieces = regx.Split(line);
 
-            foreach (string str in chars)
+            foreach (string str in pieces)
             {
                 tmp = str;
 

@@ -367,7 +367,7 @@ namespace PrintServerLib.Printing
                     // replaced by thick underline and bold
                     Invert = esc + "|2uC" + esc + "|bC";//"\x1B|2uC\x1B|bC"
                     // thick underline
-                    string landScape = esc + "|2uC";//"\x1B|2uC";
+                    string underline = esc + "|2uC";//"\x1B|2uC";
                     // feed and paper cut
                     string cut = esc + "|4fP";//"\x1B|4fP";
                     // The leading "\n" puts the cut after a line end.
@@ -400,7 +400,7 @@ namespace PrintServerLib.Printing
                             FormatStr = FormatStr.Replace("<H>", Larger3);
                             FormatStr = FormatStr.Replace("<W>", Larger2);
                             FormatStr = FormatStr.Replace("<V>", Invert);
-                            FormatStr = FormatStr.Replace("<U>", landScape);
+                            FormatStr = FormatStr.Replace("<U>", underline);
                             FormatStr = FormatStr.Replace("<O>", GapReset);
                             FormatStr = FormatStr.Replace("<CUT>", cut);
                         }

@@ -186,7 +186,7 @@ namespace PrintServerLib.Printing
                 for (int i = 0; i < lstData.Length; i++)
                 {
                     string Functions = "";
-                    string StrFFFn="";
+                    string StrFunctionsOff="";
                     Line = "5." + i;
                     // Only tags at the very start of a line are taken as commands; a "<" later in
                     // the line is printed as text, and so is a line that starts with "<" but
@@ -198,41 +198,41 @@ namespace PrintServerLib.Printing
                         // Every opening tag is turned into its closing form so the matching "off"
                         // command can be appended after the text; tags with no "off" command map
                         // to an empty string.
-                        StrFFFn += strF.Replace("<", "</");
+                        StrFunctionsOff += strF.Replace("<", "</");
                         Line="6."+i;
                         lstData[i] = lstData[i].Remove(0, strF.Length);
                         Line = "7." + i;
                         // Divider line is as wide as the printer in characters, e.g. 48 dashes by
                         // default.
-                        string Barcode39Obj = "".PadRight(_PrinterWidth, '-');
+                        string DashedLineStr = "".PadRight(_PrinterWidth, '-');
                         Functions = Functions.Replace("<ROTATE>", StrLine180);
-                        StrFFFn = StrFFFn.Replace("</ROTATE>", StrLine0);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</ROTATE>", StrLine0);
                         Functions = Functions.Replace("<B>", StrBoldOn);
-                        StrFFFn = StrFFFn.Replace("</B>", StrBoldOff);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</B>", StrBoldOff);
                         Functions = Functions.Replace("<X>", StrBoxBig);
-                        StrFFFn = StrFFFn.Replace("</X>", StrBoxNormal);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</X>", StrBoxNormal);
                         Functions = Functions.Replace("<H>", StrHBigCharacter);
-                        StrFFFn = StrFFFn.Replace("</H>", StrHNormalCharacter);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</H>", StrHNormalCharacter);
                         Functions = Functions.Replace("<V>", StrCUP);
-                        StrFFFn = StrFFFn.Replace("</V>", StrCDOWN);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</V>", StrCDOWN);
                         Functions = Functions.Replace("<U>", StrUnderlineOn);
-                        StrFFFn = StrFFFn.Replace("</U>", StrUnderlineOff);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</U>", StrUnderlineOff);
                         // Right alignment is sent twice in a row.
                         Functions = Functions.Replace("<R>", StrJustRIGHT + StrJustRIGHT);
-                        StrFFFn = StrFFFn.Replace("</R>", "");
+                        StrFunctionsOff = StrFunctionsOff.Replace("</R>", "");
                         Functions = Functions.Replace("<C>", StrJustCenter);
-                        StrFFFn = StrFFFn.Replace("</C>", "");
+                        StrFunctionsOff = StrFunctionsOff.Replace("</C>", "");
                         Functions = Functions.Replace("<L>", StrJustLeft);
-                        StrFFFn = StrFFFn.Replace("</L>", "");
+                        StrFunctionsOff = StrFunctionsOff.Replace("</L>", "");
                         Line = "8." + i;
-                        Functions = Functions.Replace("<DL>", Barcode39Obj);
-                        StrFFFn = StrFFFn.Replace("</DL>", "");
+                        Functions = Functions.Replace("<DL>", DashedLineStr);
+                        StrFunctionsOff = StrFunctionsOff.Replace("</DL>", "");
                         Functions = Functions.Replace("<CUT>", StrNewLine);
-                        StrFFFn = StrFFFn.Replace("</CUT>", "");              
+                        StrFunctionsOff = StrFunctionsOff.Replace("</CUT>", "");              
                         if (Functions.Contains("<BARCODE>"))
                         {
                             Functions = Functions.Replace("<BARCODE>", StrBarCodeCode39);
-                            StrFFFn = StrFFFn.Replace("</BARCODE>", StrBarcodeAscii);
+                            StrFunctionsOff = StrFunctionsOff.Replace("</BARCODE>", StrBarcodeAscii);
                             // The closing barcode tag is written at the end of the text, not at
                             // the start, so it is stripped here rather than by the tag loop.
                             lstData[i] = lstData[i].Replace("</BARCODE>", "");
@@ -245,7 +245,7 @@ namespace PrintServerLib.Printing
                         if (Functions.Contains("<EANBARCODE>"))
                         {
                             Functions = Functions.Replace("<EANBARCODE>", StrBarCodeEAN);
-                            StrFFFn = StrFFFn.Replace("</EANBARCODE>", StrBarcodeAscii);
+                            StrFunctionsOff = StrFunctionsOff.Replace("</EANBARCODE>", StrBarcodeAscii);
                             lstData[i] = lstData[i].Replace("</EANBARCODE>", "");
                         }
                         Line = "10." + i;
@@ -256,7 +256,7 @@ namespace PrintServerLib.Printing
                     // (reshaped for right-to-left), the closing commands and a line feed, so
                     // alignment from one line never carries into the next unless a tag resets it.
                     string StrDataFromJavascript = PrintBuilder.bestRTL_Line(lstData[i].Replace(SpaceObj, ""), true);  
-                    AfterFunctions += StrJustCenter + Functions + StrDataFromJavascript + StrFFFn + SpaceObj;
+                    AfterFunctions += StrJustCenter + Functions + StrDataFromJavascript + StrFunctionsOff + SpaceObj;
                     Line = "12." + i;
                 }
 
