@@ -539,7 +539,7 @@ namespace FenteDor
                             ((ComboBox)cntrol).SelectedItem = printer.printerName;
                         cntrol = splitContainer1.Panel1.Controls["checkBox" + printer.depIndex];
                         if (cntrol != null)
-                            ((CheckBox)cntrol).Checked = printer.printerType == PrinterType.Narrow ? true : false;
+                            ((CheckBox)cntrol).Checked = printer.printerType == PrinterType.Narrow;
                         //worker
                         cntrol = splitContainer1.Panel1.Controls["BT_workerList" + printer.depIndex];
                         if (cntrol != null)
@@ -803,7 +803,7 @@ namespace FenteDor
             int store = 0;
             int snif = 0;
             // The row number comes from TabIndex, not Tag, because Tag carries the worker list.
-            int.TryParse(((Button)sender).TabIndex.ToString(), out index);
+            index = ((Button)sender).TabIndex;
             //Comp 
             cntrol = splitContainer1.Panel1.Controls["cmbComp" + index];
             if (cntrol != null)

@@ -201,10 +201,9 @@ namespace PrintServerLib
                 string msg = message.Replace(" at ", "#").Trim();
 
                 string[] parts = msg.Split('#');
-                foreach (object item in parts)
+                foreach (string item in parts)
                 {
-                    string str = item as string;
-                    str = item.ToString().Replace(" in ", "#");
+                    string str = item.Replace(" in ", "#");
                     str = str.Replace(":line ", "#");
                     string[] arr = str.Split('#');
 

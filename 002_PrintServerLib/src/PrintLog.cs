@@ -92,7 +92,7 @@ namespace PrintServerLib
                 x.Serialize(stringWriter, obj);
                 // The standalone serializer output starts with a declaration and xsi/xsd namespace
                 // attributes. These are stripped so that only element markup is inserted.
-                node.InnerXml = System.Convert.ToString(stringWriter).Replace("xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "").Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
+                node.InnerXml = stringWriter.ToString().Replace("xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\"", "").Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", "");
 
                 // Add the serialized record, not the node that wraps it, to exist file
                 doc.DocumentElement.AppendChild(node["PrintLog"]);

@@ -109,7 +109,7 @@ namespace PrintServerLib
             //%25%
             str = str.Replace("%25", "%");
             //%20 -> space
-            str = str.Replace("%20", Convert.ToString(' '));
+            str = str.Replace("%20", " ");
             //%21 -> !
             str = str.Replace("%21", "!");
             //%22 -> "
@@ -175,59 +175,59 @@ namespace PrintServerLib
 
             //=====LETTERS======
             //%E0 -> א
-            str = str.Replace("%E0", Convert.ToString(char.ConvertFromUtf32(1488)));
+            str = str.Replace("%E0", char.ConvertFromUtf32(1488));
             //%E1 -> ב
-            str = str.Replace("%E1", Convert.ToString(char.ConvertFromUtf32(1489)));
+            str = str.Replace("%E1", char.ConvertFromUtf32(1489));
             //%E2 -> ג
-            str = str.Replace("%E2", Convert.ToString(char.ConvertFromUtf32(1490)));
+            str = str.Replace("%E2", char.ConvertFromUtf32(1490));
             //%E3 -> ד
-            str = str.Replace("%E3", Convert.ToString(char.ConvertFromUtf32(1491)));
+            str = str.Replace("%E3", char.ConvertFromUtf32(1491));
             //%E4 -> ה
-            str = str.Replace("%E4", Convert.ToString(char.ConvertFromUtf32(1492)));
+            str = str.Replace("%E4", char.ConvertFromUtf32(1492));
             //%E5 -> ו
-            str = str.Replace("%E5", Convert.ToString(char.ConvertFromUtf32(1493)));
+            str = str.Replace("%E5", char.ConvertFromUtf32(1493));
             //%E6 -> ז
-            str = str.Replace("%E6", Convert.ToString(char.ConvertFromUtf32(1494)));
+            str = str.Replace("%E6", char.ConvertFromUtf32(1494));
             //%E7 -> ח
-            str = str.Replace("%E7", Convert.ToString(char.ConvertFromUtf32(1495)));
+            str = str.Replace("%E7", char.ConvertFromUtf32(1495));
             //%E8 -> ט
-            str = str.Replace("%E8", Convert.ToString(char.ConvertFromUtf32(1496)));
+            str = str.Replace("%E8", char.ConvertFromUtf32(1496));
             //%E9 -> י
-            str = str.Replace("%E9", Convert.ToString(char.ConvertFromUtf32(1497)));
+            str = str.Replace("%E9", char.ConvertFromUtf32(1497));
             //%EA -> ך
-            str = str.Replace("%EA", Convert.ToString(char.ConvertFromUtf32(1498)));
+            str = str.Replace("%EA", char.ConvertFromUtf32(1498));
             //%EB -> כ
-            str = str.Replace("%EB", Convert.ToString(char.ConvertFromUtf32(1499)));
+            str = str.Replace("%EB", char.ConvertFromUtf32(1499));
             //%EC -> ל
-            str = str.Replace("%EC", Convert.ToString(char.ConvertFromUtf32(1500)));
+            str = str.Replace("%EC", char.ConvertFromUtf32(1500));
             //%ED -> ם
-            str = str.Replace("%ED", Convert.ToString(char.ConvertFromUtf32(1501)));
+            str = str.Replace("%ED", char.ConvertFromUtf32(1501));
             //%EE -> מ
-            str = str.Replace("%EE", Convert.ToString(char.ConvertFromUtf32(1502)));
+            str = str.Replace("%EE", char.ConvertFromUtf32(1502));
             //%EF -> ן
-            str = str.Replace("%EF", Convert.ToString(char.ConvertFromUtf32(1503)));
+            str = str.Replace("%EF", char.ConvertFromUtf32(1503));
             //%F0 -> נ
-            str = str.Replace("%F0", Convert.ToString(char.ConvertFromUtf32(1504)));
+            str = str.Replace("%F0", char.ConvertFromUtf32(1504));
             //%F1 -> ס
-            str = str.Replace("%F1", Convert.ToString(char.ConvertFromUtf32(1505)));
+            str = str.Replace("%F1", char.ConvertFromUtf32(1505));
             //%F2 -> ע
-            str = str.Replace("%F2", Convert.ToString(char.ConvertFromUtf32(1506)));
+            str = str.Replace("%F2", char.ConvertFromUtf32(1506));
             //%F3 -> ף
-            str = str.Replace("%F3", Convert.ToString(char.ConvertFromUtf32(1507)));
+            str = str.Replace("%F3", char.ConvertFromUtf32(1507));
             //%F4 -> פ
-            str = str.Replace("%F4", Convert.ToString(char.ConvertFromUtf32(1508)));
+            str = str.Replace("%F4", char.ConvertFromUtf32(1508));
             //%F5 -> ץ
-            str = str.Replace("%F5", Convert.ToString(char.ConvertFromUtf32(1509)));
+            str = str.Replace("%F5", char.ConvertFromUtf32(1509));
             //%F6 -> צ
-            str = str.Replace("%F6", Convert.ToString(char.ConvertFromUtf32(1510)));
+            str = str.Replace("%F6", char.ConvertFromUtf32(1510));
             //%F7 -> ק
-            str = str.Replace("%F7", Convert.ToString(char.ConvertFromUtf32(1511)));
+            str = str.Replace("%F7", char.ConvertFromUtf32(1511));
             //%F8 -> ר
-            str = str.Replace("%F8", Convert.ToString(char.ConvertFromUtf32(1512)));
+            str = str.Replace("%F8", char.ConvertFromUtf32(1512));
             //%F9 -> ש
-            str = str.Replace("%F9", Convert.ToString(char.ConvertFromUtf32(1513)));
+            str = str.Replace("%F9", char.ConvertFromUtf32(1513));
             //%FA -> ת
-            str = str.Replace("%FA", Convert.ToString(char.ConvertFromUtf32(1514)));
+            str = str.Replace("%FA", char.ConvertFromUtf32(1514));
 
             str = str.Replace("%0D", "");
 

@@ -93,7 +93,7 @@ namespace PrintServerLib.Printing
                             s[i] = new string(c1);
                     }
                     if (s[i].Contains("₪"))
-                        s[i] = s[i].Replace("₪", System.Text.Encoding.Default.GetString(new byte[] { Byte.Parse("164") }));
+                        s[i] = s[i].Replace("₪", System.Text.Encoding.Default.GetString(new byte[] { 164 }));
                     int prev = i - 1;
                     if (i == 0)
                         prev = i;

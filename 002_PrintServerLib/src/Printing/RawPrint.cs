@@ -164,7 +164,7 @@ namespace PrintServerLib.Printing
                 byte[] Line0 = new byte[] { 27, 123, 0 };
                 string StrLine0 = System.Text.Encoding.ASCII.GetString(Line0);
 
-                byte[] fixRTLPrint = new byte[] { 27, 255, 0x1d, 0x57, (byte)0x90, 01, 27, 0x61, 1 };
+                byte[] fixRTLPrint = new byte[] { 27, 255, 0x1d, 0x57, 0x90, 01, 27, 0x61, 1 };
                 // Bytes above 127 go through the system code page, as the whole job does.
                 string StrfixRTLPrint = System.Text.Encoding.Default.GetString(fixRTLPrint);
                 // This tag is replaced before the text is split into lines, so it can appear
