@@ -362,8 +362,7 @@ namespace FenteDor
             // Get printers list
             PrintServerLib.RegistryPrinter[] printers = PrintServerLib.RegistryPrinter.InstalledPrinters;
             // Installed printer names, shared as one array by every printer combo.
-            var plistHe = printers.Select(plist => plist.Name).ToArray();
-            object[] plistobj = plistHe;
+            object[] plistobj = printers.Select(plist => plist.Name).ToArray();
 
             // Vertical step between rows. Row n sits at base + 25 * n, and each base is row 1's Y
             // minus its height minus 5. For the printer combo (Y 4, height 21) the base is -22, so

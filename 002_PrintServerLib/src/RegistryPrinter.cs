@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using System.Collections;
 
 namespace PrintServerLib
 {
@@ -64,7 +63,6 @@ namespace PrintServerLib
         /// </summary>
         public void SetAsDefaultPrinter() 
         {
-            Hashtable printers = new Hashtable();
             string WindowsPath = @"Software\Microsoft\Windows NT\CurrentVersion\Windows";
             RegistryKey windowskey = Registry.CurrentUser.OpenSubKey(WindowsPath,true);
             string[] devicevalue = value.Split(',');

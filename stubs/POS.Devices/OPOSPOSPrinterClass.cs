@@ -25,7 +25,6 @@ namespace POS.Devices
         public int ResultCode { get; private set; }
         public int State { get; private set; } = OPOS_S_CLOSED;
         public bool Claimed { get; private set; }
-        public int RecLineWidth { get; private set; }
         public int CharacterSet { get; set; }
         public int RotateSpecial { get; set; }
 

@@ -86,12 +86,6 @@ namespace PrintServerLib.Printing
                 {
                     return;
                 }
-                int PrinterWidth = 576;
-                int CharSet = -2;
-                PrinterWidth = 1000;
-
-                if (Printer.RecLineWidth > 0)
-                    PrinterWidth = Printer.RecLineWidth;
             }
             catch (Exception)
             {
@@ -247,8 +241,7 @@ namespace PrintServerLib.Printing
                         Printer.RotateSpecial = ROTATE_MODE;
                     }
 
-                    var strS = str;
-                    var lines = strS.Split('\n');
+                    var lines = str.Split('\n');
                     // Over 300 lines are sent in chunks with PrintImmediate. A chunk is flushed at
                     // every multiple of 300, so 650 lines go out as 301, 300 and 49. When SetFX is
                     // on, each chunk ends in a cut.
@@ -276,7 +269,7 @@ namespace PrintServerLib.Printing
                     }
                     else
                     {
-                        var formatedStr = setOposFX(strS, noCut, PrinterWidth);
+                        var formatedStr = setOposFX(str, noCut, PrinterWidth);
                         Printer.PrintNormal(station, formatedStr);
                     }
 

@@ -58,8 +58,7 @@ namespace PrintServerLib.Printing
                         // Matches run from the end of the word, so the runs come out reversed too.
                         // For example, Hebrew "AB" followed by "12" gives "12", then "BA".
                         Regex matcher = new Regex(@"(?<HEB>[\p{IsHebrew}]+)|(?<ENG>[^\p{IsHebrew}]+)", RegexOptions.RightToLeft);
-                        var x = new string(c1);
-                        MatchCollection mc = matcher.Matches(x);
+                        MatchCollection mc = matcher.Matches(new string(c1));
                         foreach (Match m in mc)
                         {
                             if (m.Groups["HEB"].Success)
@@ -72,7 +71,7 @@ namespace PrintServerLib.Printing
                                 reversed += m.Value;
                         }
 
-                        c1 = reversed.ToCharArray(); ;
+                        c1 = reversed.ToCharArray();
 
                         if (SwDosHeb)
                         {
@@ -159,7 +158,6 @@ namespace PrintServerLib.Printing
         /// </summary>
         public static string BuildTblStr(string str, int cols, int[] colWidths, bool Header, bool NoSpace)
         {
-            string tst = "--0--";
             try
             {
                 string strFormat = "                                                           ";
@@ -167,15 +165,11 @@ namespace PrintServerLib.Printing
                 int sumWidths = 0;
                 for (int i = 0; i < colWidths.Length; i++) sumWidths += colWidths[i];
                 if (sumWidths == 0) sumWidths = 1;
-                tst = "--10--";
                 string[] rows = str.Split('\n');
-                tst = "--20--";
                 // Rows after the first empty line are dropped.
                 for (int i = 0; i < rows.Length && rows[i] != ""; i++)
                 {
-                    tst = "--21--";
                     string[] cells = rows[i].Split('\t');
-                    tst = "--22--";
 
                     for (int j = 0; j < cells.Length; j++)
                     {
@@ -183,7 +177,6 @@ namespace PrintServerLib.Printing
                         // too many cells in one row
                         if (j < colWidths.Length)
                             colWidth = colWidths[j];
-                        else tst = "--ERR22--";
                         // one width for each cell
                         if (cells.Length == colWidths.Length)
                             colWidth = colWidths[j];
@@ -199,7 +192,6 @@ namespace PrintServerLib.Printing
 
                         // A row with more cells than widths leaves colWidth at 0, so Substring
                         // throws and the input comes back unformatted.
-                        tst += "--23--";
                         // cut what's exceding the width
                         if (cells[j].Length > colWidth - 1)
                             cells[j] = cells[j].Substring(0, colWidth - 1);
@@ -217,7 +209,6 @@ namespace PrintServerLib.Printing
                             strOut += cells[j].PadRight(colWidth - 1) + " ";
 
                     }
-                    tst += "--30--";
                     strOut += "\n";
                     if (Header && i == 0)
                         strOut = "<V>" + strOut;
