@@ -172,9 +172,9 @@ namespace PrintServerLib.Printing
                 Data = Data.Replace("<MISHKAL>", StrfixRTLPrint);
 
                 Line = "2";
-                string SpaceObj = "\n";
-                byte[] A = new byte[] { 10 };
-                string NewSpaceObj = System.Text.Encoding.Default.GetString(A);
+                string LineFeed = "\n";
+                byte[] LF = new byte[] { 10 };
+                string StrLF = System.Text.Encoding.Default.GetString(LF);
                 Line = "3";
                 // The tag becomes CR LF; the split on LF below then turns it into a line break
                 // with a trailing CR left on the previous line.
@@ -255,8 +255,8 @@ namespace PrintServerLib.Printing
                     // Each line is sent centred first, then its opening commands, the text
                     // (reshaped for right-to-left), the closing commands and a line feed, so
                     // alignment from one line never carries into the next unless a tag resets it.
-                    string StrDataFromJavascript = PrintBuilder.bestRTL_Line(lstData[i].Replace(SpaceObj, ""), true);  
-                    AfterFunctions += StrJustCenter + Functions + StrDataFromJavascript + StrFunctionsOff + SpaceObj;
+                    string StrDataFromJavascript = PrintBuilder.bestRTL_Line(lstData[i].Replace(LineFeed, ""), true);  
+                    AfterFunctions += StrJustCenter + Functions + StrDataFromJavascript + StrFunctionsOff + LineFeed;
                     Line = "12." + i;
                 }
 
@@ -282,7 +282,7 @@ namespace PrintServerLib.Printing
                 AfterFunctions = System.Text.Encoding.Default.GetString(PrinterNormal) + AfterFunctions;
                 // A space right before a line feed is folded into the bare line feed taken from
                 // the default code page.
-                AfterFunctions = AfterFunctions.Replace(" \n", NewSpaceObj);
+                AfterFunctions = AfterFunctions.Replace(" \n", StrLF);
                 Line = "15";
                 return RawPrintMain(AfterFunctions, DocumentName, Copies);
             }
