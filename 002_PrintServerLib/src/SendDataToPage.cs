@@ -69,7 +69,7 @@ namespace PrintServerLib
                 if (WindowsEncoding)
                     sr = new StreamReader(stream, System.Text.Encoding.GetEncoding(1255));
                 else
-                    sr = new StreamReader(stream, System.Text.Encoding.GetEncoding(65001));
+                    sr = new StreamReader(stream, System.Text.Encoding.UTF8);
                 strEncoded = sr.ReadToEnd();
                 // Escapes are undone only after the bytes are decoded, so they apply to the text
                 // of the reply.
